@@ -134,7 +134,7 @@ public class Ad_Manager : MonoBehaviour
         }
         if (right == false)
         {
-            admob.Admob.Instance().showNativeBannerRelative(new admob.AdSize(300, 360), admob.AdPosition.TOP_RIGHT, 0, NativeLarge_id, "Complete");
+            admob.Admob.Instance().showNativeBannerRelative(new admob.AdSize(300, 360), admob.AdPosition.TOP_LEFT, 0, NativeLarge_id, "Complete");
         }
     }
 
@@ -147,7 +147,7 @@ public class Ad_Manager : MonoBehaviour
         }
         if (right == false)
         {
-            admob.Admob.Instance().showNativeBannerRelative(new admob.AdSize(300, 360), admob.AdPosition.TOP_RIGHT, 0, NativeLarge_id, "Failed");
+            admob.Admob.Instance().showNativeBannerRelative(new admob.AdSize(300, 360), admob.AdPosition.TOP_LEFT, 0, NativeLarge_id, "Failed");
         }
     }
 
@@ -160,7 +160,7 @@ public class Ad_Manager : MonoBehaviour
         }
         if (right == false)
         {
-            admob.Admob.Instance().showNativeBannerRelative(new admob.AdSize(300, 360), admob.AdPosition.TOP_RIGHT, 0, NativeLarge_id, "Pause");
+            admob.Admob.Instance().showNativeBannerRelative(new admob.AdSize(300, 360), admob.AdPosition.TOP_LEFT, 0, NativeLarge_id, "Pause");
         }
     }
 
