@@ -111,7 +111,7 @@ public static class Program
         var keys = Enumerable.Range(2, 10).Select(i => "lock" + i).Append("Rateus");
         Console.WriteLine("prefs: " + string.Join(" ", keys.Where(k => PlayerPrefs.GetInt(k) != 0).Select(k => k + "=" + PlayerPrefs.GetInt(k))));
         Console.WriteLine("level: " + Application.loadedLevel + ", timeScale: " + Time.timeScale);
-        foreach (var t in new[] { camera.transform, arrow.transform, train.transform }.Concat(wheels.Select(w => w.transform))
+        foreach (var t in new[] { camera.transform, arrow.transform, train.transform, Object.FindObjectOfType<rotate>().transform }.Concat(wheels.Select(w => w.transform))
             .Concat(Object.FindObjectsOfType<Arrow_Look_Challenge>().Select(a => a.transform)))
             Console.WriteLine(Show(t));
         Console.WriteLine("barrier: " + barrier.state + ", barrier camera " + (crossing.barrier_camera.activeSelf ? "shown" : "hidden")

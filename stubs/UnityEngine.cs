@@ -148,7 +148,11 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public string state;
-        public void Play(string stateName) => state = stateName;
+        public void Play(string stateName)
+        {
+            state = stateName;
+            print(gameObject.name + " plays " + stateName);
+        }
     }
 
     public class AudioSource : Behaviour
