@@ -14,7 +14,7 @@ public class GameTests
         var output = new StringWriter();
         Console.SetOut(output);
         Program.Main(args);
-        return output.ToString();
+        return output.ToString().Replace("\r", "");
     }
 
     static int Count(string output, string line) => Regex.Matches(output, Regex.Escape(line)).Count;
@@ -48,7 +48,7 @@ public class GameTests
         var output = Run(scene, "park");
         Assert.Contains("LoadLevel " + next, output);
         Assert.Contains("Complete_Panel hidden", output);
-        Assert.Contains("prefs: \n", output.Replace("\r", ""));
+        Assert.Contains("prefs: \n", output);
         Assert.DoesNotContain("Unity Ads ad shown", output);
     }
 
@@ -65,7 +65,7 @@ public class GameTests
     public void CameraStaysArrowAimsWheelsTurnSignStays()
     {
         var output = Run("3");
-        Assert.Contains("prefs: \n", output.Replace("\r", ""));
+        Assert.Contains("prefs: \n", output);
         var camera = GameObject.FindGameObjectWithTag("RCamera").transform;
         var wheel = Object.FindObjectOfType<Wheel_Rotation>().transform;
         var facing = wheel.forward;
@@ -179,6 +179,6 @@ public class GameTests
         var output = Run("3", "Native_Small", "Native_small_top_Center", "Native_Large_Complete:true", "Native_Large_Failed:true",
             "Native_Large_Pause:true", "Remove_all_Native");
         Assert.Equal(5, Count(output, "removed"));
-        Assert.Contains("banners: \n", output.Replace("\r", ""));
+        Assert.Contains("banners: \n", output);
     }
 }
