@@ -80,7 +80,9 @@ public static class Program
         loader.freemodes = new[] { Challenge("Freemode1", -10), Challenge("Freemode2", -20) };
         var rateus = Make("Rateus", new Vector3(0, 0, 0)).AddComponent<Rateus>();
         rateus.Rateuspanel = Make("Rateus_Panel", new Vector3(0, 0, 0));
-        Make("Rotating_Sign", new Vector3(5, 0, 5)).AddComponent<rotate>();
+        var sign = Make("Rotating_Sign", new Vector3(5, 0, 5)).AddComponent<rotate>();
+        sign.a = Make("Sign_From", new Vector3(0, 0, 5)).transform;
+        sign.b = Make("Sign_To", new Vector3(25, 0, 5)).transform;
 
         foreach (var pref in args.Skip(1).Where(a => a.Contains('=')).Select(a => a.Split('=')))
             PlayerPrefs.SetInt(pref[0], int.Parse(pref[1]));

@@ -8,9 +8,9 @@ public class rotate : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        // Start overwrites any a, b and ti assigned in the Inspector.
-        a = gameObject.transform;
-        b = gameObject.transform;
+        // Start keeps a and b assigned in the Inspector, else uses the object's own transform.
+        if (a == null) a = gameObject.transform;
+        if (b == null) b = gameObject.transform;
         ti = Time.deltaTime;
         transform.position = Vector3.Lerp(a.position, b.position, ti);
     }

@@ -62,19 +62,22 @@ public class GameTests
     }
 
     [Fact]
-    public void CameraStaysArrowAimsWheelsTurnSignStays()
+    public void CameraStaysArrowAimsWheelsTurnSignMovesBetweenItsEnds()
     {
         var output = Run("3");
         Assert.Contains("prefs: \n", output);
         var camera = GameObject.FindGameObjectWithTag("RCamera").transform;
         var wheel = Object.FindObjectOfType<Wheel_Rotation>().transform;
         var facing = wheel.forward;
+        Assert.Contains("Rotating_Sign at (1.00, 0.00, 5.00)", output);
+        var unassigned = new GameObject("Unassigned_Sign").AddComponent<rotate>();
+        unassigned.transform.position = new Vector3(5, 0, 5);
         Program.Play(0.04f);
         Assert.Equal(new Vector3(0, 10, 20), camera.position);
         Assert.Equal(Vector3.forward, camera.forward);
         Faces(Object.FindObjectOfType<Arrow_Look>().transform, Object.FindObjectOfType<parking>().transform);
         Assert.Equal(MathF.Cos(20 * MathF.PI / 180), Vector3.Dot(facing, wheel.forward), 3);
-        Assert.Equal(new Vector3(5, 0, 5), Object.FindObjectOfType<rotate>().transform.position);
+        Assert.Equal(new Vector3(5, 0, 5), unassigned.transform.position);
     }
 
     [Fact]
