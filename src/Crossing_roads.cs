@@ -39,7 +39,7 @@ public class Crossing_roads : MonoBehaviour {
             if (again % 6 == 0)
             {
                 
-                StartCoroutine(that());
+                StartCoroutine(Train_Passing());
             }
         }
         if (other.tag == "Car1")
@@ -48,7 +48,7 @@ public class Crossing_roads : MonoBehaviour {
         }
     }
 
-    IEnumerator that()
+    IEnumerator Train_Passing()
     {
         // A kinematic body ignores physics forces, so the car stays put until the reset below.
         Car.GetComponent<Rigidbody>().isKinematic = true;
